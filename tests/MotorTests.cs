@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class MotorTests
+public class MotorTests : Partida
 {
 	[Fact]
 	public void GetMeshesSplitsTheTrianglesAndReusesTheSameProduct()
@@ -16,9 +16,10 @@ public class MotorTests
 	[Fact]
 	public void RotorSpinsThroughTheFrames()
 	{
-		var rotor = new GameObject("Molino").AddComponent<Rotor>();
-		rotor.velocidad_rotacion = 90;
-		for (int i = 0; i < 90; i++) Host.Step(1 / 60f);
-		Assert.Equal(1.5f * 90, rotor.transform.eulerAngles.y, 1);
+		Cargar("Escena_0");
+		var molino = O("Molino");
+		float antes = molino.transform.eulerAngles.y;
+		Esperar(1.5f);
+		Assert.Equal(antes + 1.5f * molino.GetComponent<Rotor>().velocidad_rotacion, molino.transform.eulerAngles.y, 1);
 	}
 }
