@@ -11,7 +11,7 @@ namespace UnityEngine
 
 	public class Object
 	{
-		public string name { get; set; }
+		public virtual string name { get; set; }
 		public HideFlags hideFlags { get; set; }
 
 		public static implicit operator bool(Object o) => (object)o != null;
@@ -66,6 +66,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
+		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Collider collider => GetComponent<Collider>();
 		public GUITexture guiTexture => GetComponent<GUITexture>();
