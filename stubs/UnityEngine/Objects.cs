@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None = 0, DontSave = 4 }
+	public enum HideFlags { DontSave = 4 }
 
 	public enum Space { World = 0, Self = 1 }
 
@@ -151,13 +151,13 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 
-		public Vector3 TransformPoint(Vector3 p)
+		internal Vector3 TransformPoint(Vector3 p)
 		{
 			var local = localPosition + localRotation * Vector3.Scale(localScale, p);
 			return parent == null ? local : parent.TransformPoint(local);
 		}
 
-		public Vector3 InverseTransformPoint(Vector3 p)
+		internal Vector3 InverseTransformPoint(Vector3 p)
 		{
 			var local = Quaternion.Inverse(localRotation) * ((parent == null ? p : parent.InverseTransformPoint(p)) - localPosition);
 			return new Vector3(local.x / localScale.x, local.y / localScale.y, local.z / localScale.z);
