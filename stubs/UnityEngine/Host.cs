@@ -77,7 +77,7 @@ namespace UnityEngine
 				coroutines.Remove(c);
 		}
 
-		internal static IEnumerable<Collider> Colliders() =>
+		internal static List<Collider> Colliders() =>
 			objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
 
 		static List<MonoBehaviour> Scripts() =>
@@ -117,7 +117,7 @@ namespace UnityEngine
 		/// <summary>OnTriggerEnter on the scripts of both objects when a trigger and another collider begin to overlap.</summary>
 		static void Triggers()
 		{
-			var colliders = Colliders().ToList();
+			var colliders = Colliders();
 			var current = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
