@@ -33,7 +33,8 @@ static string Donde(string nombre)
 {
 	var g = GameObject.Find(nombre);
 	if (!g) return nombre + ": no active object of that name";
-	if (g.GetComponent<GUITexture>()) return $"{nombre}: rect {g.GetComponent<GUITexture>().GetScreenRect()}";
+	var imagen = g.GetComponent<GUITexture>();
+	if (imagen) return $"{nombre}: rect {imagen.GetScreenRect()}";
 	var texto = FormattableString.Invariant($"{nombre}: position {g.transform.position} yaw {g.transform.eulerAngles.y:F1}");
 	if (!Camera.main) return texto;
 	var s = Camera.main.WorldToScreenPoint(g.transform.position);

@@ -50,15 +50,21 @@ public abstract class Partida
 
 	protected static Vector3 Pantalla(Vector3 mundo) => Camera.main.WorldToScreenPoint(mundo);
 
+	/// <summary>Puts the finger down on the screen point of a world point for one frame.</summary>
+	protected static void Pulsar(Vector3 mundo)
+	{
+		var p = Pantalla(mundo);
+		Host.Down(p.x, p.y);
+		Host.Step(Escenas.Frame);
+	}
+
 	/// <summary>Presses on the car, then keeps the finger on a point of the road while the camera moves.</summary>
 	protected static void Conducir(string coche, Vector3 destino, float segundos, bool levantar = true)
 	{
-		var p = Pantalla(O(coche).transform.position);
-		Host.Down(p.x, p.y);
-		Host.Step(Escenas.Frame);
+		Pulsar(O(coche).transform.position);
 		for (int i = 0; i < Math.Round(segundos / Escenas.Frame); i++)
 		{
-			p = Pantalla(destino);
+			var p = Pantalla(destino);
 			Host.Move(p.x, p.y);
 			Host.Step(Escenas.Frame);
 		}

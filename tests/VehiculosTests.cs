@@ -10,13 +10,6 @@ public class VehiculosTests : Partida
 	static GameObject Objetivo => O("GameLogic").GetComponent<CambioCoche>().GetTarget();
 	static bool Controles(string coche) => O(coche).GetComponent<ControlPlayer>().enabled && O(coche).GetComponent<AudioSource>().enabled;
 
-	static void Pulsar(Vector3 mundo)
-	{
-		var p = Pantalla(mundo);
-		Host.Down(p.x, p.y);
-		Host.Step(Escenas.Frame);
-	}
-
 	[Fact]
 	public void TapOnANormalCarSelectsIt()
 	{

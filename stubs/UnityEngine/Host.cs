@@ -34,9 +34,9 @@ namespace UnityEngine
 		public static void Step(float seconds)
 		{
 			if (nextLevel != null) Load();
-			now += seconds * Time.timeScale;
-			Time.time = (float)now;
 			Time.deltaTime = seconds * Time.timeScale;
+			now += Time.deltaTime;
+			Time.time = (float)now;
 			ReadPointer();
 			foreach (var s in Scripts())
 				if (!s.awoken && s.gameObject.activeInHierarchy) { s.awoken = true; Send(s, "Awake"); }
