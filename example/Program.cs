@@ -38,5 +38,5 @@ static string Donde(string nombre)
 	var texto = FormattableString.Invariant($"{nombre}: position {g.transform.position} yaw {g.transform.eulerAngles.y:F1}");
 	if (!Camera.main) return texto;
 	var s = Camera.main.WorldToScreenPoint(g.transform.position);
-	return texto + FormattableString.Invariant($" screen ({s.x:F0}, {s.y:F0})");
+	return texto + FormattableString.Invariant($" screen ({(int)Math.Round(s.x)}, {(int)Math.Round(s.y)})");
 }
