@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 using Random = UnityEngine.Random;
 
 [Serializable]
@@ -35,11 +32,11 @@ public class Fuego : MonoBehaviour
         efecto_sonido_pito = (AudioSource)GameObject.Find("SonidoPito").GetComponent(typeof(AudioSource));
         // With a zero wait, emission is still only cleared on a later frame, not within Start
         // itself.
-        StartCoroutine_Auto(DesactivarParticulas(0f));
+        StartCoroutine(DesactivarParticulas(0f));
         llama.SetActive(false);
         // The int overload of Random.Range excludes its maximum, so the first flame appears after
         // 20 to 99 whole seconds.
-        StartCoroutine_Auto(ReactivarFuego(Random.Range(20, 100)));
+        StartCoroutine(ReactivarFuego(Random.Range(20, 100)));
     }
 
     /// <summary>
@@ -57,8 +54,8 @@ public class Fuego : MonoBehaviour
         efecto_sonido_aplauso.PlayOneShot(efecto_sonido_aplauso.clip);
         efecto_sonido_pito.PlayOneShot(efecto_sonido_pito.clip);
         // Emission is left on for two seconds, then cleared.
-        StartCoroutine_Auto(DesactivarParticulas(2f));
-        StartCoroutine_Auto(ReactivarFuego(Random.Range(40, 80)));
+        StartCoroutine(DesactivarParticulas(2f));
+        StartCoroutine(ReactivarFuego(Random.Range(40, 80)));
         desactivando_fuego = false;
     }
 
@@ -70,14 +67,14 @@ public class Fuego : MonoBehaviour
 
     public virtual void ActivarParticulasFelicidad_1()
     {
-        for (int a = 0; a < Extensions.get_length((Array)array_particulas_felicidad_1); a++)
+        for (int a = 0; a < array_particulas_felicidad_1.Length; a++)
             array_particulas_felicidad_1[a].enableEmission = true;
     }
 
     public virtual IEnumerator DesactivarParticulas(float t)
     {
         yield return new WaitForSeconds(t);
-        for (int i = 0; i < ((Array)array_particulas_felicidad_1).Length; i++)
+        for (int i = 0; i < array_particulas_felicidad_1.Length; i++)
             array_particulas_felicidad_1[i].enableEmission = false;
     }
 }

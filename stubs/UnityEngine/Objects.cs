@@ -95,8 +95,6 @@ namespace UnityEngine
 			Host.Resume(c);
 			return c;
 		}
-
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 	}
 
 	public sealed class Coroutine
