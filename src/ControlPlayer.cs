@@ -40,7 +40,7 @@ public class ControlPlayer : MonoBehaviour {
 		// rotation.
 		direccion.y = 0;
 		direccion.Normalize();
-		if(direccion != (Vector3)Vector2.zero){
+		if(direccion != Vector3.zero){
 				transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direccion), velocidad_rotacion * Time.deltaTime);
 		}
 		// Stops within 3 units of the target. Pitch rises 0.5 per second while moving and falls 1

@@ -47,7 +47,7 @@ public class GameLogic : MonoBehaviour
 			{
 				input_position = Input.GetTouch(i).position;
 				// The press is only latched here; the menu loads once every finger has lifted.
-				if (boton_salir.HitTest((Vector3)input_position))
+				if (boton_salir.HitTest(input_position))
 				{
 					boton_salir_pulsado = true;
 				}

@@ -25,7 +25,7 @@ public class ObjetosRecolectables : MonoBehaviour
 	{
 		// Each item type is collected only by the vehicle whose object name matches; other pairs
 		// do nothing.
-		if ((((Component)other.collider).gameObject.name == "CocheTractor") && (tipo_objeto == TipoObjeto.Verdura))
+		if ((other.collider.gameObject.name == "CocheTractor") && (tipo_objeto == TipoObjeto.Verdura))
 		{
 			VariablesGlobales.verduras = VariablesGlobales.verduras + 1;
 			efecto_sonido.PlayOneShot(efecto_sonido.clip);
@@ -34,7 +34,7 @@ public class ObjetosRecolectables : MonoBehaviour
 			mesh_objeto.SetActive(false);
 			colider.enabled = false;
 		}
-		else if (((((Component)other.collider).gameObject.name == "CocheSeguridad") && (tipo_objeto == TipoObjeto.Moneda)))
+		else if ((other.collider.gameObject.name == "CocheSeguridad") && (tipo_objeto == TipoObjeto.Moneda))
 		{
 			VariablesGlobales.dinero = VariablesGlobales.dinero + 1;
 			efecto_sonido.PlayOneShot(efecto_sonido.clip);
@@ -44,14 +44,14 @@ public class ObjetosRecolectables : MonoBehaviour
 			// stay hidden until something else reactivates them.
 			StartCoroutine(ReactivarMeshObjeto(10f));
 		}
-		else if (((((Component)other.collider).gameObject.name == "CocheFlores") && (tipo_objeto == TipoObjeto.Flor)))
+		else if ((other.collider.gameObject.name == "CocheFlores") && (tipo_objeto == TipoObjeto.Flor))
 		{
 			VariablesGlobales.flores = VariablesGlobales.flores + 1;
 			efecto_sonido.PlayOneShot(efecto_sonido.clip);
 			mesh_objeto.SetActive(false);
 			colider.enabled = false;
 		}
-		else if (((((Component)other.collider).gameObject.name == "CocheCaramelos") && (tipo_objeto == TipoObjeto.Caramelo)))
+		else if ((other.collider.gameObject.name == "CocheCaramelos") && (tipo_objeto == TipoObjeto.Caramelo))
 		{
 			VariablesGlobales.caramelos = VariablesGlobales.caramelos + 1;
 			efecto_sonido.PlayOneShot(efecto_sonido.clip);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Spins about local y at velocidad_rotacion degrees per second; Vector2.up widens to (0,1,0).
+/// Spins about local y at velocidad_rotacion degrees per second.
 /// </summary>
 [System.Serializable]
 public class Rotor : MonoBehaviour {
@@ -12,6 +12,6 @@ public class Rotor : MonoBehaviour {
 	/*rota el helice*/
 	public virtual void  Update (){		
 		//Rota los objetos en las respectivas velocidades de rotacion para dar la sensacion de movimiento a la escena
-		transform.Rotate ((Vector2.up * Time.deltaTime * velocidad_rotacion));
+		transform.Rotate (Vector3.up * Time.deltaTime * velocidad_rotacion);
 	}
 }

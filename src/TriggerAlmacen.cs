@@ -23,7 +23,7 @@ public class TriggerAlmacen : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if ((((Component)other.collider).gameObject.name == "CocheTractor") && (tipo_almacen == TipoAlmacen.Huerto))
+		if ((other.collider.gameObject.name == "CocheTractor") && (tipo_almacen == TipoAlmacen.Huerto))
 		{
 			// One to four items give the smaller celebration; zero items give nothing and keep the
 			// counter untouched.
@@ -46,7 +46,7 @@ public class TriggerAlmacen : MonoBehaviour
 				StartCoroutine(DesactivarParticulas(2f));
 			}
 		}
-		else if (((((Component)other.collider).gameObject.name == "CocheSeguridad") && (tipo_almacen == TipoAlmacen.Banco)))
+		else if ((other.collider.gameObject.name == "CocheSeguridad") && (tipo_almacen == TipoAlmacen.Banco))
 		{
 			if ((VariablesGlobales.dinero > 0) && (VariablesGlobales.dinero < 5))
 			{
@@ -65,7 +65,7 @@ public class TriggerAlmacen : MonoBehaviour
 				StartCoroutine(DesactivarParticulas(2f));
 			}
 		}
-		else if (((((Component)other.collider).gameObject.name == "CocheCaramelos") && (tipo_almacen == TipoAlmacen.Caramelos)))
+		else if ((other.collider.gameObject.name == "CocheCaramelos") && (tipo_almacen == TipoAlmacen.Caramelos))
 		{
 			if ((VariablesGlobales.caramelos > 0) && (VariablesGlobales.caramelos < 5))
 			{
@@ -84,7 +84,7 @@ public class TriggerAlmacen : MonoBehaviour
 				StartCoroutine(DesactivarParticulas(2f));
 			}
 		}
-		else if (((((Component)other.collider).gameObject.name == "CocheFlores") && (tipo_almacen == TipoAlmacen.Flores)))
+		else if ((other.collider.gameObject.name == "CocheFlores") && (tipo_almacen == TipoAlmacen.Flores))
 		{
 			if ((VariablesGlobales.flores > 0) && (VariablesGlobales.flores < 5))
 			{
