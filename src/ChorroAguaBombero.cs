@@ -112,7 +112,6 @@ public class ChorroAguaBombero : MonoBehaviour {
 	/* Metodo que recoge el fuego más cercano y lo utiliza como objetivo*/	
 	public virtual GameObject ApuntarObjetivo (){
         // Only fires whose flame object is active are candidates.
-        bool activo = true;
 		
 		// instanciamos a una distancia muy grande
 		distancia_objetivo = 1000;		
@@ -125,7 +124,7 @@ public class ChorroAguaBombero : MonoBehaviour {
             //Calculamos la distancia del fuego a evaluar sí es superior continuamos con el siguiente
             if(Vector3.Distance(transform.position, 
                     array_fuegos_escena[i].transform.position) < distancia_objetivo &&
-                    ((Fuego)(array_fuegos_escena[i].GetComponent(typeof(Fuego)))).GetLlama().activeSelf==activo){
+                    ((Fuego)(array_fuegos_escena[i].GetComponent(typeof(Fuego)))).GetLlama().activeSelf==true){
             		// This shrinks to the nearest active fire even outside reach. Because it only
             		// shrinks, the result is the nearest active fire when it lies within
             		// distancia_minima_activar_chorro, otherwise null.

@@ -68,7 +68,6 @@ public class ChorroAguaRiego : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		bool activado = true;
 		// Any other vehicle state turns spray and sound off but leaves objetivo as it was.
 		if(script_estado_coche.GetEstado()=="Normal"){
 			
@@ -81,7 +80,7 @@ public class ChorroAguaRiego : MonoBehaviour {
 					particulas_chorro.enableEmission = true;   //mostrar particulas de agua
 					audio_chorro.enabled = true; //activamos el sonido de la centralita
 					// si tenemos limpio el terreno, activar plantas
-					if(((Huerto) objetivo.GetComponent(typeof(Huerto))).GetHuertoVacio()==activado){
+					if(((Huerto) objetivo.GetComponent(typeof(Huerto))).GetHuertoVacio()==true){
 						// Planting starts only when not already under way, so the 3 s checks don't
 						// restart it. The coroutine runs on this component, so deactivating this
 						// object stops it.
@@ -111,7 +110,6 @@ public class ChorroAguaRiego : MonoBehaviour {
 	/* Metodo que recoge el huerto más cercano y lo utiliza como objetivo*/	
 	public virtual GameObject ApuntarObjetivo (){
         // Only empty plots are candidates.
-        bool  activardo = true;
 		
 		// instanciamos a una distancia muy grande
 		distancia_objetivo = 1000;		
@@ -124,7 +122,7 @@ public class ChorroAguaRiego : MonoBehaviour {
             //Calculamos la distancia del huerto a evaluar sí es superior continuamos con el siguiente
             if(Vector3.Distance(transform.position, 
                     array_huertos_escena[i].transform.position) < distancia_objetivo &&
-                    ((Huerto)(array_huertos_escena[i].GetComponent(typeof(Huerto)))).GetHuertoVacio()==activardo){
+                    ((Huerto)(array_huertos_escena[i].GetComponent(typeof(Huerto)))).GetHuertoVacio()==true){
             		// This shrinks to the nearest empty plot even outside reach. Because it only
             		// shrinks, the result is the nearest empty plot when within
             		// distancia_minima_activar_chorro, otherwise null.

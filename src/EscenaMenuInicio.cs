@@ -35,7 +35,6 @@ public class EscenaMenuInicio : MonoBehaviour {
 	
 	// comprobacion de input del usuario
 	public virtual void  Update (){		
-		bool btn_pulsado = true;
 		/*comprobar clicks sobre los botones de la pantalla*/
         for ( int i = 0; i < Input.touchCount; i++ ){            
             // A button is marked on touch start. The else-if chain marks at most one per touch, in
@@ -57,12 +56,12 @@ public class EscenaMenuInicio : MonoBehaviour {
 		/* si se deja de tocar la pantalla se acciona las correspondientes*/
 		if(Input.touchCount==0){
 			//accionar escena 0
-			if(boton_escena_0_pulsado == btn_pulsado) {
+			if(boton_escena_0_pulsado == true) {
 				// Actions fire only once every finger is off the screen. The scene flag is cleared
 				// first so the next frame doesn't start it again.
 				boton_escena_0_pulsado = false;
 				StartCoroutine(CargarEscena("Escena_0"));
-			}else if(boton_escena_1_pulsado == btn_pulsado) {
+			}else if(boton_escena_1_pulsado == true) {
 				/*VERSION LITE*/
 				if (VariablesGlobales.version == "VersionCompleta") {
 					// Escena_1 loads only in the full version; otherwise the store page opens.
@@ -73,7 +72,7 @@ public class EscenaMenuInicio : MonoBehaviour {
 					Application.OpenURL("https://play.google.com/store/apps/details?id=com.SyvoZo.CityCarsFull");
 				}
 				
-			}else if(boton_salir_pulsado == btn_pulsado) {
+			}else if(boton_salir_pulsado == true) {
 				Application.Quit();
 			}						
 		}

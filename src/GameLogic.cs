@@ -25,11 +25,10 @@ public class GameLogic : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		tiempo_averiar_coche += Time.deltaTime;
 		// The countdown only restarts after a car actually breaks; if the random pick is not
 		// "Normal", the check repeats every frame until one is.
-		if (!(tiempo_averiar_coche <= 60f))
+		if (tiempo_averiar_coche > 60f)
 		{
 			// The int overload of Range excludes the upper bound, so any index in the array can be
 			// picked; an empty array would throw on the next line.
@@ -54,7 +53,7 @@ public class GameLogic : MonoBehaviour
 			}
 		}
 		// Loading waits for all touches to end, so a press on the button is acted on at release.
-		if (Input.touchCount == 0 && boton_salir_pulsado == flag)
+		if (Input.touchCount == 0 && boton_salir_pulsado == true)
 		{
 			Application.LoadLevel("MenuPrincipal");
 		}
