@@ -66,8 +66,6 @@ public class Triangles : MonoBehaviour
 		Vector2[] uv2 = new Vector2[triCount * 3];
 		int[] triangles = new int[triCount * 3];
 		
-		float delta = 0.0075f;
-		
 		for (int i = 0; i < triCount; i++)
 		{
 			int offset = i * 3;
