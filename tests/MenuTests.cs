@@ -51,8 +51,7 @@ public class MenuTests : Partida
 	public void InGameExitButtonReturnsToTheMenu()
 	{
 		Cargar("Escena_0");
-		var r = O("BotonSalir").GetComponent<GUITexture>().GetScreenRect();
-		Tocar(r.x + 1, r.y + 1);
+		Pulsar("BotonSalir");
 		Esperar(0.1f);
 		Assert.Contains("load level MenuPrincipal", Salida);
 	}
